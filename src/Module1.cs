@@ -21,6 +21,8 @@ namespace cashdrawer_pop
             object handle, result;
             int found = 0;
             handle = GetDrawerHandle(0);
+            if (Operators.ConditionalCompareObjectNotEqual(handle, 0, false))
+                ReleaseDrawerHandle(Conversions.ToLong(handle));
             int index = 0;
             do
             {
